@@ -60,8 +60,8 @@ namespace WindowsFormsApplication1
             spnIntervalo2.Enabled = chkRepIniciaCom2.Checked;
             spnTempoEspera2.Enabled = chkRepIniciaCom2.Checked;
             chkHabilitarHost2.Enabled = chkRepIniciaCom2.Checked;
-            txtDNS.Enabled = chkRepIniciaCom.Checked;
-            txtNomeRep.Enabled = chkRepIniciaCom.Checked;
+            txtDNS2.Enabled = chkRepIniciaCom2.Checked;
+            txtNomeRep2.Enabled = chkRepIniciaCom2.Checked;
 
             // Turning the option off resets device 2's fields to the defaults of interval 5, wait
             // time 20 and host disabled.
@@ -76,8 +76,8 @@ namespace WindowsFormsApplication1
                 spnIntervalo2.Value = 5;
                 spnTempoEspera2.Value = 20;
                 chkHabilitarHost2.Checked = false;
-                txtDNS.Text = "";
-                txtNomeRep.Text = "";
+                txtDNS2.Text = "";
+                txtNomeRep2.Text = "";
             }
         }
 
