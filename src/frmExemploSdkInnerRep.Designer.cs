@@ -185,7 +185,7 @@ namespace WindowsFormsApplication1
             btnSolicitarConfiguracoesRep = Botao(p, "Solicitar configurações", btnSolicitarConfiguracoesRep_Click);
             lblResultadoSolicitarConfigRep = Resultado(p);
             Quebra(p);
-            g = Grupo(p, "REP 1", 560, 520);
+            g = Grupo(p, "REP 1", 560, 545);
             lblInicioHorarioVerao = Campo(g, "Início horário verão"); lblFimHorarioVerao = Campo(g, "Fim horário verão");
             lblFormatoCartaoBarras = Campo(g, "Formato barras"); lblDigitosFixos = Campo(g, "Dígitos fixos");
             lblFormatoCartaoProx = Campo(g, "Formato prox."); lblSenhaComunicacao = Campo(g, "Senha comunicação");
@@ -203,7 +203,7 @@ namespace WindowsFormsApplication1
             lblBioIdentificacaoLM1 = Campo(g, "LM identificação"); lblBioVerificacaoLM1 = Campo(g, "LM verificação");
             lblBioTimeOutLM1 = Campo(g, "LM timeout"); lblBioDedoDuplicadoLM1 = Campo(g, "LM dedo duplicado");
             lblBioAdMatchine1 = Campo(g, "Advanced matching"); lblBioFFD1 = Campo(g, "FFD");
-            g = Grupo(p, "REP 2", 560, 520);
+            g = Grupo(p, "REP 2", 560, 545);
             lblInicioHorarioVerao2 = Campo(g, "Início horário verão"); lblFimHorarioVerao2 = Campo(g, "Fim horário verão");
             lblFormatoCartaoBarras2 = Campo(g, "Formato barras"); lblDigitosFixos2 = Campo(g, "Dígitos fixos");
             lblFormatoCartaoProx2 = Campo(g, "Formato prox."); lblSenhaComunicacao2 = Campo(g, "Senha comunicação");
@@ -423,7 +423,8 @@ namespace WindowsFormsApplication1
 
         private static DataGridView Grade(Control pai, int largura, int altura, params string[] colunas)
         {
-            DataGridView grade = new DataGridView { Width = largura, Height = altura, AllowUserToAddRows = false, RowHeadersVisible = false };
+            DataGridView grade = new DataGridView { Width = largura, Height = altura, AllowUserToAddRows = false, RowHeadersVisible = false,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
             foreach (string coluna in colunas)
                 grade.Columns.Add(coluna, coluna);
             pai.Controls.Add(grade);
