@@ -324,11 +324,13 @@ namespace WindowsFormsApplication1
                     controle.Name = campo.Name;
             }
 
-            // The connection fields start as their unchecked boxes imply: disabled, with their defaults.
+            // The connection fields start as their unchecked boxes imply: disabled, with their defaults;
+            // the template grids start with the samples of the family that Modelo shows.
             chkRepIniciaCom_CheckedChanged(this, EventArgs.Empty);
             chkRepIniciaCom2_CheckedChanged(this, EventArgs.Empty);
             chkHabilitarHost_CheckedChanged(this, EventArgs.Empty);
             chkHabilitarHost2_CheckedChanged(this, EventArgs.Empty);
+            cboBiometria_SelectedIndexChanged(this, EventArgs.Empty);
             this.ResumeLayout(false);
         }
 

@@ -11,7 +11,6 @@ namespace ExemploSdkInnerRep.Tests
         public void ModeloListaOsTemplatesDaFamiliaNasDuasGrades(int familia, string cabecalho)
         {
             ComboBox modelo = Achar<ComboBox>("cboBiometria");
-            modelo.SelectedIndex = (familia + 1) % 3;
             modelo.SelectedIndex = familia;
             foreach (string grade in new[] { "dgvTemplates", "dgvTemplates2" })
             {
@@ -61,8 +60,8 @@ namespace ExemploSdkInnerRep.Tests
             });
             Clicar("btnHamster");
             Assert.AreEqual("MessageBoxForm", mensagem);
-            Assert.AreEqual(0, Grade("dgvTemplates").Rows.Count);
-            Assert.AreEqual(0, Grade("dgvTemplates2").Rows.Count);
+            Assert.AreEqual(2, Grade("dgvTemplates").Rows.Count);
+            Assert.AreEqual(2, Grade("dgvTemplates2").Rows.Count);
         }
     }
 }
