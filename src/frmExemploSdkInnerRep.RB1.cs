@@ -17,7 +17,7 @@ namespace WindowsFormsApplication1
             this.Invoke(new AtualizaLabels(AtualizarLabels), lblResultadoGerarRB1Empregador, ret == 0 ? "Sucesso" : "Erro");
         }
 
-        /// <summary>Writes a sample list of twenty employees, as Empregados sends it, into the folder in txtCaminhoRB1.</summary>
+        /// <summary>Writes the twenty sample employees of Empregados (names, PIS, cards, password; no biometric flags) into the folder in txtCaminhoRB1.</summary>
         private void GerarRB1Empregados(ParametrosComunicacao pComunicacao)
         {
             this.Invoke(new AtualizaLabels(AtualizarLabels), lblResultadoGerarRB1Empregados, "Aguarde..");
