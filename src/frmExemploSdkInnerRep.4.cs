@@ -264,27 +264,28 @@ namespace WindowsFormsApplication1
             #region ### Plugin para Thread ###
             ParametrosComunicacao comunicacao = new ParametrosComunicacao(1, this);
             ParametrosComunicacao comunicacao2 = new ParametrosComunicacao(2, this);
+            // The hour count is read here, on the form's thread, and converted from decimal
+            // through text. This only parses while the control shows whole numbers; a value with
+            // a fractional part would make int.Parse throw.
+            int horas = int.Parse(nudQtdHoras.Value.ToString());
 
             if (chkMultiThread.Checked)
             {
-                // The hour count is converted from decimal through text. This only parses while
-                // the control shows whole numbers; a value with a fractional part would make
-                // int.Parse throw.
-                Thread t1 = new Thread(new ThreadStart(delegate() { RelogioComIncremento(comunicacao, int.Parse(nudQtdHoras.Value.ToString())); }));
+                Thread t1 = new Thread(new ThreadStart(delegate() { RelogioComIncremento(comunicacao, horas); }));
                 t1.Start();
 
                 if (txbIp2.Text != "")
                 {
-                    Thread t2 = new Thread(new ThreadStart(delegate() { RelogioComIncremento(comunicacao2, int.Parse(nudQtdHoras.Value.ToString())); }));
+                    Thread t2 = new Thread(new ThreadStart(delegate() { RelogioComIncremento(comunicacao2, horas); }));
                     t2.Start();
                 }
             }
             else //Chamada padrão REP_1
             {
-                RelogioComIncremento(comunicacao, int.Parse(nudQtdHoras.Value.ToString()));
+                RelogioComIncremento(comunicacao, horas);
                 if (txbIp2.Text != "")
                 {
-                    RelogioComIncremento(comunicacao2, int.Parse(nudQtdHoras.Value.ToString()));
+                    RelogioComIncremento(comunicacao2, horas);
                 }
             }
             #endregion

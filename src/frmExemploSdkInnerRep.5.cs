@@ -408,13 +408,19 @@ namespace WindowsFormsApplication1
                     resultado = _SDK_Inner_Rep.DefinirRepIniciaConexao(pComunicacao._PortaComputador, pComunicacao._TempoEspera);
                 //Fim Definir Rep como Host (Host muda o modo de comunicação)
 
-                ofdArquivoTLM.FileName = "";
-                // The dialog is shown from inside this method, so in parallel mode it is opened
-                // from a worker thread.
-                ofdArquivoTLM.ShowDialog();
+                // The dialog is shown and read on the form's thread, one device at a time, so in
+                // parallel mode each device's worker thread gets its own choice of file.
+                string arquivo = "";
+                lock (ofdArquivoTLM)
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        ofdArquivoTLM.FileName = "";
+                        ofdArquivoTLM.ShowDialog();
+                        arquivo = ofdArquivoTLM.FileName;
+                    }));
                 // FileName was cleared just above, so cancelling the dialog cannot resend the file
                 // chosen on an earlier run.
-                resultado = _SDK_Inner_Rep.DefinirArquivoTLM(ofdArquivoTLM.FileName);
+                resultado = _SDK_Inner_Rep.DefinirArquivoTLM(arquivo);
 
                 // A nonzero result here means the file could not be loaded and nothing is sent.
                 if (resultado == 0)

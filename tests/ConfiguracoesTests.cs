@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
+using RepSimulado;
 
 namespace ExemploSdkInnerRep.Tests
 {
@@ -107,6 +108,30 @@ namespace ExemploSdkInnerRep.Tests
             Responder(d => Pressionar(d, "Cancel"));
             Clicar("btnEnviarArquivoTLM");
             Assert.AreEqual("Falha ao carregar o arquivo", Ler("lblResultadoArquivoTLM"));
+        }
+
+        [Test]
+        public void EnviaArquivoTLMComThreadsAosDoisReps()
+        {
+            string ip2 = NovoIp();
+            Rep rep2 = new Rep(ip2, "2", "LM", 100, null);
+            try
+            {
+                string arquivo = Path.GetTempFileName();
+                File.WriteAllBytes(arquivo, new byte[] { 7, 8 });
+                Escrever("txbIp2", ip2);
+                Marcar("chkMultiThread", true);
+                Action<Form> abrir = d => { Todos(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = arquivo; Pressionar(d, "Open"); };
+                Responder(d => { abrir(d); Responder(abrir); });
+                Clicar("btnEnviarArquivoTLM");
+                Esperar(() => rep.ArquivoTLM != null && rep2.ArquivoTLM != null);
+                CollectionAssert.AreEqual(new byte[] { 7, 8 }, rep.ArquivoTLM);
+                CollectionAssert.AreEqual(new byte[] { 7, 8 }, rep2.ArquivoTLM);
+            }
+            finally
+            {
+                rep2.Parar();
+            }
         }
     }
 }
