@@ -101,7 +101,7 @@ namespace ExemploSdkInnerRep.Tests
         {
             string arquivo = Path.GetTempFileName();
             File.WriteAllBytes(arquivo, new byte[] { 1, 2, 3, 250 });
-            Responder(d => { Todos(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = arquivo; Pressionar(d, "Open"); });
+            Responder(d => Escolher(d, arquivo));
             Clicar("btnEnviarArquivoTLM");
             Assert.AreEqual("Sucesso", Ler("lblResultadoArquivoTLM"));
             CollectionAssert.AreEqual(new byte[] { 1, 2, 3, 250 }, rep.ArquivoTLM);
@@ -121,7 +121,7 @@ namespace ExemploSdkInnerRep.Tests
                 File.WriteAllBytes(arquivo, new byte[] { 7, 8 });
                 Escrever("txbIp2", ip2);
                 Marcar("chkMultiThread", true);
-                Action<Form> abrir = d => { Todos(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = arquivo; Pressionar(d, "Open"); };
+                Action<Form> abrir = d => Escolher(d, arquivo);
                 Responder(d => { abrir(d); Responder(abrir); });
                 Clicar("btnEnviarArquivoTLM");
                 Esperar(() => rep.ArquivoTLM != null && rep2.ArquivoTLM != null);

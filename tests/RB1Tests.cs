@@ -113,7 +113,7 @@ namespace ExemploSdkInnerRep.Tests
                 new[] { "btnSelecionarCaminhoRB1ConfigRep", "txtCaminhoRB1ConfigRep" },
                 new[] { "btnSelecionarCaminhoRB1Templates", "txtCaminhoRB1Templates" } })
             {
-                Responder(d => { Todos(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = arquivo; Pressionar(d, "Open"); });
+                Responder(d => Escolher(d, arquivo));
                 Clicar(par[0]);
                 Assert.AreEqual(arquivo, Ler(par[1]));
             }

@@ -125,6 +125,13 @@ namespace ExemploSdkInnerRep.Tests
                 .First(b => b.Text.Replace("&", "") == texto).PerformClick();
         }
 
+        /// <summary>Types the file's path into a file dialog and presses Open.</summary>
+        protected static void Escolher(Form dialogo, string arquivo)
+        {
+            Todos(dialogo).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = arquivo;
+            Pressionar(dialogo, "Open");
+        }
+
         protected static Control[] Todos(Control pai)
         {
             return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c))).ToArray();
