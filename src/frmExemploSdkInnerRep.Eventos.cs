@@ -157,13 +157,12 @@ namespace WindowsFormsApplication1
         {
             if (REP == 1)
             {
-                // The cast to object[] makes each string its own cell, in array order, rather than
-                // one cell holding the array.
-                dgvAlteracoes.Rows.Add((object[])row);
+                // Each string becomes its own cell, in array order.
+                dgvAlteracoes.Rows.Add(row);
             }
             else
             {
-                dgvAlteracoesRep2.Rows.Add((object[])row);
+                dgvAlteracoesRep2.Rows.Add(row);
             }
         }
 
@@ -185,11 +184,11 @@ namespace WindowsFormsApplication1
             {
                 // Each element becomes one cell, so the array length and order must match the
                 // grid's column layout.
-                dgvExclusoes.Rows.Add((object[])row);
+                dgvExclusoes.Rows.Add(row);
             }
             else
             {
-                dgvExclusoesRep2.Rows.Add((object[])row);
+                dgvExclusoesRep2.Rows.Add(row);
             }
         }
 
@@ -597,9 +596,7 @@ namespace WindowsFormsApplication1
         private void btnSelecionarDiretorio_Click(object sender, EventArgs e)
         {
             fbdDiretorioRB1.ShowDialog();
-            // The @ here only marks a verbatim identifier. It is the same member as
-            // fbdDiretorioRB1.
-            txtCaminhoRB1.Text = @fbdDiretorioRB1.SelectedPath;
+            txtCaminhoRB1.Text = fbdDiretorioRB1.SelectedPath;
         }
 
         #region ### Empregador ###
@@ -852,28 +849,28 @@ namespace WindowsFormsApplication1
             // The dialog's result is ignored, so a cancelled dialog still writes the current
             // FileName. That is whatever was last chosen, or empty.
             ofdRB1.ShowDialog();
-            txtCaminhoRB1Empregador.Text = @ofdRB1.FileName;
+            txtCaminhoRB1Empregador.Text = ofdRB1.FileName;
         }
 
         private void btnSelecionarCaminhoRB1Empregados_Click(object sender, EventArgs e)
         {
             ofdRB1.Filter = "Arquivos .RB1|*.RB1";
             ofdRB1.ShowDialog();
-            txtCaminhoRB1Empregados.Text = @ofdRB1.FileName;
+            txtCaminhoRB1Empregados.Text = ofdRB1.FileName;
         }
 
         private void btnSelecionarCaminhoRB1ConfigRep_Click(object sender, EventArgs e)
         {
             ofdRB1.Filter = "Arquivos .RB1|*.RB1";
             ofdRB1.ShowDialog();
-            txtCaminhoRB1ConfigRep.Text = @ofdRB1.FileName;
+            txtCaminhoRB1ConfigRep.Text = ofdRB1.FileName;
         }
 
         private void btnSelecionarCaminhoRB1Templates_Click(object sender, EventArgs e)
         {
             ofdRB1.Filter = "Arquivos .RB1|*.RB1";
             ofdRB1.ShowDialog();
-            txtCaminhoRB1Templates.Text = @ofdRB1.FileName;
+            txtCaminhoRB1Templates.Text = ofdRB1.FileName;
         }
         #endregion
 
