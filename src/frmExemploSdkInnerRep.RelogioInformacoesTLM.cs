@@ -30,7 +30,7 @@ namespace WindowsFormsApplication1
             resultado = _SDK_Inner_Rep.DefinirParametrosComunicacao(pComunicacao._CpfResponsavel, pComunicacao._IP, "**AUTENTICACAO**"); //*Autenticação não é necessária, pode ser qualquer valor.
             // Code 6 is reported as a missing CPF and stops here, before any contact with the
             // device; every other code from this call goes on to the request.
-            if (resultado == 6)
+            if (resultado == INNER_REP_ERROR_INFORME_CPF)
             {
                 AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                 this.Invoke(delegateAtualiza2, lblResultadoSolicitaRelogio, "Informe o CPF!");
@@ -46,7 +46,7 @@ namespace WindowsFormsApplication1
 
                 // Only the result of SolicitarRelogio decides this label; the result of
                 // DefinirRepIniciaConexao above is overwritten without being checked.
-                if (resultado == 0)
+                if (resultado == INNER_REP_INTERFACE_SUCESSO)
                 {
                     AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(delegateAtualiza2, lblResultadoSolicitaRelogio, "Sucesso");
@@ -239,7 +239,7 @@ namespace WindowsFormsApplication1
 
             //Inicio Definir os Parâmetros de Comunicação
             resultado = _SDK_Inner_Rep.DefinirParametrosComunicacao(pComunicacao._CpfResponsavel, pComunicacao._IP, "**AUTENTICACAO**"); //*Autenticação não é necessária, pode ser qualquer valor.
-            if (resultado == 6)
+            if (resultado == INNER_REP_ERROR_INFORME_CPF)
             {
                 AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                 this.Invoke(delegateAtualiza2, lblResultadoSolicitarInfoRep, "Informe o CPF!");
@@ -255,7 +255,7 @@ namespace WindowsFormsApplication1
 
                 // Only the SolicitarInformacoesRep result sets this label; the four values below
                 // are read and shown whatever it returned.
-                if (resultado == 0)
+                if (resultado == INNER_REP_INTERFACE_SUCESSO)
                 {
                     AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(delegateAtualiza2, lblResultadoSolicitarInfoRep, "Sucesso");
@@ -396,7 +396,7 @@ namespace WindowsFormsApplication1
             //Inicio Definir os Parâmetros de Comunicação
             resultado = _SDK_Inner_Rep.DefinirParametrosComunicacao(pComunicacao._CpfResponsavel, pComunicacao._IP, "**AUTENTICACAO**"); //*Autenticação não é necessária, pode ser qualquer valor.
 
-            if (resultado == 6)
+            if (resultado == INNER_REP_ERROR_INFORME_CPF)
             {
                 AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                 this.Invoke(delegateAtualiza2, lblResultadoArquivoTLM, "Informe o CPF!");
@@ -431,23 +431,23 @@ namespace WindowsFormsApplication1
                     // "Aguarde..".
                     switch (estadoREP)
                     {
-                        case 3:
+                        case INNER_REP_INTERFACE_REPOUSO:
                             AtualizaLabels delegateAtualiza2 = new AtualizaLabels(AtualizarLabels);
                             this.Invoke(delegateAtualiza2, lblResultadoArquivoTLM, "Repouso");
                             break;
-                        case 4:
+                        case INNER_REP_INTERFACE_AGUARDANDO:
                             AtualizaLabels delegateAtualiza3 = new AtualizaLabels(AtualizarLabels);
                             this.Invoke(delegateAtualiza3, lblResultadoArquivoTLM, "Aguardando");
                             break;
-                        case 0:
+                        case INNER_REP_INTERFACE_SUCESSO:
                             AtualizaLabels delegateAtualiza4 = new AtualizaLabels(AtualizarLabels);
                             this.Invoke(delegateAtualiza4, lblResultadoArquivoTLM, "Sucesso");
                             break;
-                        case 2:
+                        case INNER_REP_INTERFACE_TIMEOUT:
                             AtualizaLabels delegateAtualiza5 = new AtualizaLabels(AtualizarLabels);
                             this.Invoke(delegateAtualiza5, lblResultadoArquivoTLM, "Timeout");
                             break;
-                        case 1:
+                        case INNER_REP_INTERFACE_ERRO:
                             AtualizaLabels delegateAtualiza6 = new AtualizaLabels(AtualizarLabels);
                             this.Invoke(delegateAtualiza6, lblResultadoArquivoTLM, "Erro");
                             break;

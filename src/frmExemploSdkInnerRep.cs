@@ -211,7 +211,7 @@ namespace WindowsFormsApplication1
                 // missing, and the method stops before anything is sent.
                 ret = sdk.DefinirParametrosComunicacao(pComunicacao._CpfResponsavel,
                     pComunicacao._IP, "**AUTENTICACAO**");
-                if (ret == 6)
+                if (ret == INNER_REP_ERROR_INFORME_CPF)
                 {
                     AtualizaLabels atualizaLabels2 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels2, new object[] { lblResultadoConfiguracoes, "Informe o CPF!" });
@@ -239,27 +239,27 @@ namespace WindowsFormsApplication1
                 // code leaves "Aguarde..".
                 switch (ret1)
                 {
-                    case 3:
+                    case INNER_REP_INTERFACE_REPOUSO:
                         AtualizaLabels atualizaLabels3 = new AtualizaLabels(AtualizarLabels);
                         this.Invoke(atualizaLabels3, new object[] { lblResultadoConfiguracoes, "Repouso" });
                         break;
 
-                    case 4:
+                    case INNER_REP_INTERFACE_AGUARDANDO:
                         AtualizaLabels atualizaLabels4 = new AtualizaLabels(AtualizarLabels);
                         this.Invoke(atualizaLabels4, new object[] { lblResultadoConfiguracoes, "Aguardando" });
                         break;
 
-                     case 0:
+                     case INNER_REP_INTERFACE_SUCESSO:
                         AtualizaLabels atualizaLabels5 = new AtualizaLabels(AtualizarLabels);
                         this.Invoke(atualizaLabels5, new object[] { lblResultadoConfiguracoes, "Sucesso" });
                         break;
 
-                    case 2:
+                    case INNER_REP_INTERFACE_TIMEOUT:
                         AtualizaLabels atualizaLabels6 = new AtualizaLabels(AtualizarLabels);
                         this.Invoke(atualizaLabels6, new object[] { lblResultadoConfiguracoes, "Timeout" });
                         break;
 
-                    case 1:
+                    case INNER_REP_INTERFACE_ERRO:
                         AtualizaLabels atualizaLabels7 = new AtualizaLabels(AtualizarLabels);
                         this.Invoke(atualizaLabels7, new object[] { lblResultadoConfiguracoes, "Erro" });
                         break;
@@ -284,7 +284,7 @@ namespace WindowsFormsApplication1
             ret = sdk.DefinirParametrosComunicacao(pComunicacao._CpfResponsavel,
                 pComunicacao._IP, "**AUTENTICACAO**");
 
-            if (ret == 6)
+            if (ret == INNER_REP_ERROR_INFORME_CPF)
             {
                 AtualizaLabels atualizaLabels2 = new AtualizaLabels(AtualizarLabels);
                 this.Invoke(atualizaLabels2, new object[] { lblResultadoEmpregador, "Informe o CPF!" });
@@ -309,26 +309,26 @@ namespace WindowsFormsApplication1
             // "Aguarde..".
             switch (ret1)
             {
-                case 3:
+                case INNER_REP_INTERFACE_REPOUSO:
                     AtualizaLabels atualizaLabels3 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels3, new object[] { lblResultadoEmpregador, "Repouso" });
                     break;
-                case 4:
+                case INNER_REP_INTERFACE_AGUARDANDO:
                     AtualizaLabels atualizaLabels4 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels4, new object[] { lblResultadoEmpregador, "Aguardando" });
                     break;
 
-                case 0:
+                case INNER_REP_INTERFACE_SUCESSO:
                     AtualizaLabels atualizaLabels5 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels5, new object[] { lblResultadoEmpregador, "Sucesso" });
                     break;
 
-                case 2:
+                case INNER_REP_INTERFACE_TIMEOUT:
                     AtualizaLabels atualizaLabels6 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels6, new object[] { lblResultadoEmpregador, "Timeout" });
                     break;
 
-                case 1:
+                case INNER_REP_INTERFACE_ERRO:
                     AtualizaLabels atualizaLabels7 = new AtualizaLabels(AtualizarLabels);
                     this.Invoke(atualizaLabels7, new object[] { lblResultadoEmpregador, "Erro" });
                     break;
