@@ -1,7 +1,5 @@
 using System;
-using NITGEN.SDK.NBioBSP;
 using System.Windows.Forms;
-using System.Net.Sockets;
 using System.Threading;
 
 namespace WindowsFormsApplication1

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Sdk_Inner_Rep;
-using WindowsFormsApplication1;
 
 namespace WindowsFormsApplication1
 {
